@@ -11,6 +11,85 @@ namespace Nsf2Msg
     /// </summary>
     public partial class frmMainControl : Form
     {
+        #region " Declarations "
+        private System.Collections.ArrayList cd34702a1d0650a22321f4a073159d078;
+        private bool c2356bef5adb0f638eacb6e81d7a52452;
+        private TextBox cb43890a13943025dce782c01422f5143;
+        private string c8f22553af8a2402a01f23dac98fbc9dd = "Nsf2Msg";
+        private bool cb651db216d5ecca2c42b85e728f9d93d = Array.IndexOf(Environment.GetCommandLineArgs(), "/cpu") > 0;
+        #endregion
+
+        #region " Start "
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new frmMainControl());
+        }
+
+        public frmMainControl()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Queues the source folders and runs
+        /// </summary>
+        private void btnStart_Click(object sender, EventArgs e)
+        {
+            cd34702a1d0650a22321f4a073159d078 = new System.Collections.ArrayList(txtSource.Lines);
+            c2356bef5adb0f638eacb6e81d7a52452 = false;
+            InitializeForm();
+        }
+
+        /// <summary>
+        /// Stops before the next folder
+        /// </summary>
+        private void btnStop_Click(object sender, EventArgs e)
+        {
+            c2356bef5adb0f638eacb6e81d7a52452 = true;
+        }
+
+        /// <summary>
+        /// Shows a minimized window
+        /// </summary>
+        private void FormResize()
+        {
+            if (WindowState == FormWindowState.Minimized)
+                WindowState = FormWindowState.Normal;
+        }
+        #endregion
+
+        #region " Conversion "
+        /// <summary>
+        /// Converts the .eml files, then the subfolders
+        /// </summary>
+        private void ReadFolderStructure(int iLevel, string[] aFolders, string[] aFiles, string sOutputPath, string sSourcePath, string sName)
+        {
+            foreach (string sFile in aFiles ?? Directory.GetFiles(sSourcePath, "*.eml"))
+            {
+                string sMsg = sOutputPath + "\\" + Path.GetFileNameWithoutExtension(sFile) + ".msg";
+                MsgKit.Converter.ConvertEmlToMsg(sFile, sMsg);
+                File.AppendAllText(GetDocsPath(cb43890a13943025dce782c01422f5143.Text.Trim()), sFile + " -> " + sMsg + "\n");
+                Application.DoEvents();
+            }
+
+            foreach (string sFolder in aFolders ?? Directory.GetDirectories(sSourcePath))
+            {
+                string sPath = sOutputPath + "\\" + Path.GetFileName(sFolder);
+                Directory.CreateDirectory(sPath);
+                ReadFolderStructure(iLevel + 1, null, null, sPath, sFolder, Path.GetFileName(sFolder));
+            }
+        }
+
+        /// <summary>
+        /// The conversion log
+        /// </summary>
+        private string GetDocsPath(string sOutputPath)
+        {
+            return sOutputPath + "\\Nsf2Msg.log";
+        }
+        #endregion
+
         #region " Standard Form Stuff "
 
         #region " Initialize Form "
@@ -79,7 +158,7 @@ namespace Nsf2Msg
 
                 if (cb651db216d5ecca2c42b85e728f9d93d)
                 {
-                    s = "The CPU time of Processing is ";
+                    s = "The CPU time of Processing is " + Process.GetCurrentProcess().TotalProcessorTime;
 
                     dlgResult = TopMostMessageBox.Show(s, c8f22553af8a2402a01f23dac98fbc9dd);
                 }
