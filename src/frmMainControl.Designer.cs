@@ -9,16 +9,14 @@ namespace Nsf2Msg
 
         private void InitializeComponent()
         {
-            txtSource = new TextBox { Multiline = true, Bounds = new Rectangle(12, 28, 460, 100) };
-            cb43890a13943025dce782c01422f5143 = new TextBox { Bounds = new Rectangle(12, 156, 460, 20) };
-            Button btnStart = new Button { Text = "Start", Location = new Point(316, 188) };
-            Button btnStop = new Button { Text = "Stop", Location = new Point(397, 188) };
+            txtSource = new TextBox { Multiline = true, Bounds = new Rectangle(12, 28, 260, 100) };
+            cb43890a13943025dce782c01422f5143 = new TextBox { Bounds = new Rectangle(12, 156, 260, 20) };
+            Button btnStart = new Button { Text = "Start", Location = new Point(116, 188) };
+            Button btnStop = new Button { Text = "Stop", Location = new Point(197, 188) };
             btnStart.Click += btnStart_Click;
             btnStop.Click += btnStop_Click;
             Controls.AddRange(new Control[] { new Label { Text = "Source folders, one per line:", Location = new Point(12, 9), AutoSize = true }, txtSource,
                 new Label { Text = "Output location:", Location = new Point(12, 137), AutoSize = true }, cb43890a13943025dce782c01422f5143, btnStart, btnStop });
-            ClientSize = new Size(484, 222);
-            Text = c8f22553af8a2402a01f23dac98fbc9dd;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Nsf2Msg
         /// </summary>
         private void btnStart_Click(object sender, EventArgs e)
         {
-            cd34702a1d0650a22321f4a073159d078 = new System.Collections.ArrayList(txtSource.Lines);
+            cd34702a1d0650a22321f4a073159d078 = new System.Collections.ArrayList(Array.FindAll(txtSource.Lines, sLine => sLine != ""));
             c2356bef5adb0f638eacb6e81d7a52452 = false;
             InitializeForm();
         }
@@ -94,7 +94,7 @@ namespace Nsf2Msg
 
         #region " Initialize Form "
         /// <summary>
-        /// Runs the conversion over every queued source folder, then reports stopped or completed
+        /// Runs the conversion over every queued source folder, then reports stopped, failed or completed
         /// with the output location, opens the output folder in Explorer and finally opens the
         /// document at GetDocsPath.
         /// </summary>
@@ -106,6 +106,7 @@ namespace Nsf2Msg
                 string s;
                 int iPos;
                 string sPath;
+                string sFailed = "";
 
                 while (i < cd34702a1d0650a22321f4a073159d078.Count)
                 {
@@ -134,9 +135,9 @@ namespace Nsf2Msg
                         ReadFolderStructure(1, null, null, sPath, cd34702a1d0650a22321f4a073159d078[i].ToString(), s);
                     }
 
-                    catch { }
+                    catch (Exception e) { sFailed += "\n" + e.Message; }
 
-                    // Sits after the empty catch so a failing folder is skipped and the loop still
+                    // Sits after the catch so a failing folder is skipped and the loop still
                     // advances.
                     i += 1;
                 }
@@ -144,9 +145,9 @@ namespace Nsf2Msg
                 if (c2356bef5adb0f638eacb6e81d7a52452)
                     s = "Process has been stopped";
                 else
-                    s = "Process has completed";
+                    s = sFailed == "" ? "Process has completed" : "Process has failed";
 
-                s = s + "\n\nOutput Location: " + cb43890a13943025dce782c01422f5143.Text.Trim();
+                s = s + sFailed + "\n\nOutput Location: " + cb43890a13943025dce782c01422f5143.Text.Trim();
 
                 string sOutputPath = cb43890a13943025dce782c01422f5143.Text;
 
@@ -166,13 +167,13 @@ namespace Nsf2Msg
                 // Open Windows Explorer
                 if (Directory.Exists(sOutputPath))
                 {
-                    System.Diagnostics.Process proc = System.Diagnostics.Process.Start("explorer.exe", sOutputPath);
+                    using (System.Diagnostics.Process proc = System.Diagnostics.Process.Start("explorer.exe", sOutputPath)) { }
                 }
 
                 // Docs
                 try
                 {
-                    System.Diagnostics.Process.Start(GetDocsPath(cb43890a13943025dce782c01422f5143.Text.Trim()));
+                    System.Diagnostics.Process.Start(GetDocsPath(cb43890a13943025dce782c01422f5143.Text.Trim()))?.Dispose();
                 }
 
                 catch { }
