@@ -167,7 +167,7 @@ namespace Nsf2Msg
                 // Open Windows Explorer
                 if (Directory.Exists(sOutputPath))
                 {
-                    using (System.Diagnostics.Process proc = System.Diagnostics.Process.Start("explorer.exe", sOutputPath)) { }
+                    System.Diagnostics.Process.Start("explorer.exe", sOutputPath)?.Dispose();
                 }
 
                 // Docs
